@@ -24,7 +24,7 @@ namespace Crestron.SimplSharp.Cryptography
 				{
 					throw new CryptographicException("Crypto_HashInProgress");
 				} 
-				KeyValue = value;
+				KeyValue = (byte[])value.Clone();
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace Crestron.SimplSharp.Cryptography
 		}
 
 		/// <summary>
-		/// Zeroes the key bytes in place, so a caller's array passed as Key is cleared too.
+		/// Zeroes this object's own copy of the key bytes; the caller's array is left as it was.
 		/// </summary>
 		protected override void Dispose (bool disposing)
 		{
