@@ -18,13 +18,12 @@ namespace Crestron.SimplSharp.Cryptography
             _CspKeyContainerInfo = cspkeycontainerinfo;
         }
         /// <summary>
-        /// Only the provider type, provider name and container name reach the system object. The
-        /// Flags and KeyNumber set on parameters do not.
+        /// The system object gets the parameters' own inner object, so the Flags and KeyNumber set
+        /// on them reach it too.
         /// </summary>
         public CspKeyContainerInfo(CspParameters parameters)
         {
-            System.Security.Cryptography.CspParameters inputparams = new System.Security.Cryptography.CspParameters(parameters.ProviderType, parameters.ProviderName, parameters.KeyContainerName);
-            _CspKeyContainerInfo = new System.Security.Cryptography.CspKeyContainerInfo(inputparams);
+            _CspKeyContainerInfo = new System.Security.Cryptography.CspKeyContainerInfo(parameters._CspParameters);
         }
         public bool Accessible
         {

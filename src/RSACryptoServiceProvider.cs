@@ -9,11 +9,6 @@ namespace Crestron.SimplSharp.Cryptography
     public sealed class RSACryptoServiceProvider : RSA, ICspAsymmetricAlgorithm
     {
         internal System.Security.Cryptography.RSACryptoServiceProvider _RSACryptoServiceProvider;
-        /// <summary>
-        /// Static and shared by all instances, and only stored; no constructor reads it, so setting
-        /// it changes no provider.
-        /// </summary>
-        private static bool useMachineKeyStore = false;
 
         public RSACryptoServiceProvider()
             : base()
@@ -99,8 +94,8 @@ namespace Crestron.SimplSharp.Cryptography
 
         public static bool UseMachineKeyStore
         {
-            get { return useMachineKeyStore; }
-            set { RSACryptoServiceProvider.useMachineKeyStore = value; }
+            get { return System.Security.Cryptography.RSACryptoServiceProvider.UseMachineKeyStore; }
+            set { System.Security.Cryptography.RSACryptoServiceProvider.UseMachineKeyStore = value; }
         }
 
         public byte[] Decrypt(byte[] rgb, bool fOAEP)

@@ -20,14 +20,18 @@ namespace Crestron.SimplSharp.Cryptography
         public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
         {
             // Key or IV rejected by the framework surfaces as the library CryptographicException.
-            try { return new CryptoTransformWrapper(_RijndaelManaged.CreateDecryptor(rgbKey, rgbIV)); }
+            RijndaelManagedTransform tempTransform = new RijndaelManagedTransform();
+            try { tempTransform._RijndaelManagedTransform = (System.Security.Cryptography.RijndaelManagedTransform)_RijndaelManaged.CreateDecryptor(rgbKey, rgbIV); }
             catch (System.Security.Cryptography.CryptographicException ex) { throw new CryptographicException(ex.Message); }
+            return tempTransform;
         }
 
         public override ICryptoTransform CreateEncryptor(byte[] rgbKey, byte[] rgbIV)
         {
-            try{return new CryptoTransformWrapper(_RijndaelManaged.CreateEncryptor(rgbKey, rgbIV));}
+            RijndaelManagedTransform tempTransform = new RijndaelManagedTransform();
+            try{tempTransform._RijndaelManagedTransform = (System.Security.Cryptography.RijndaelManagedTransform)_RijndaelManaged.CreateEncryptor(rgbKey, rgbIV);}
             catch (System.Security.Cryptography.CryptographicException ex) {  throw new CryptographicException(ex.Message); }
+            return tempTransform;
         }
 
         public override void GenerateIV()

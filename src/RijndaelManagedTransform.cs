@@ -3,8 +3,8 @@ using Crestron.SimplSharp.CrestronIO;
 namespace Crestron.SimplSharp.Cryptography
 {
     /// <summary>
-    /// Forwards to a framework transform held in an internal field; nothing in this class assigns
-    /// it, so it must be set by other library code before use.
+    /// Forwards to a framework transform held in an internal field; RijndaelManaged sets it when
+    /// it hands out the transform.
     /// </summary>
     public sealed class RijndaelManagedTransform : ICryptoTransform
     {
