@@ -65,7 +65,7 @@ namespace Crestron.SimplSharp.Cryptography
                 KeySizes[] sizes = new KeySizes[this._AsymmetricAlgorithm.LegalKeySizes.Length];
                 for (int i = 0; i < sizes.Length; i++)
                 {
-                    sizes[i] = new KeySizes(this._AsymmetricAlgorithm.LegalKeySizes[i].MinSize, this._AsymmetricAlgorithm.LegalKeySizes[i].MaxSize, this._AsymmetricAlgorithm.LegalKeySizes[i].SkipSize);
+                    sizes[i] = new KeySizes(this._AsymmetricAlgorithm.LegalKeySizes[i]);
                 }
                 return sizes;
             }

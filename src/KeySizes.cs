@@ -38,5 +38,13 @@ namespace Crestron.SimplSharp.Cryptography
 			this._KeySizes = new System.Security.Cryptography.KeySizes(minSize, maxSize, skipSize);
 		}
 
+		/// <summary>
+		/// Wraps an existing platform range exactly as given.
+		/// </summary>
+		internal KeySizes(System.Security.Cryptography.KeySizes keySizes)
+		{
+			this._KeySizes = keySizes;
+		}
+
 	}
 }

@@ -172,7 +172,7 @@ namespace Crestron.SimplSharp.Cryptography
                 KeySizes[] sizes = new KeySizes[this._SymmetricAlgorithm.LegalBlockSizes.Length];
                 for (int i = 0; i < sizes.Length; i++)
                 {
-                    sizes[i] = new KeySizes(this._SymmetricAlgorithm.LegalBlockSizes[i].MinSize, this._SymmetricAlgorithm.LegalBlockSizes[i].MaxSize, this._SymmetricAlgorithm.LegalBlockSizes[i].SkipSize);
+                    sizes[i] = new KeySizes(this._SymmetricAlgorithm.LegalBlockSizes[i]);
                 }
                 return sizes;
             }
@@ -184,7 +184,7 @@ namespace Crestron.SimplSharp.Cryptography
                 KeySizes[] sizes = new KeySizes[this._SymmetricAlgorithm.LegalKeySizes.Length];
                 for (int i = 0; i < sizes.Length; i++)
                 {
-                    sizes[i] = new KeySizes(this._SymmetricAlgorithm.LegalKeySizes[i].MinSize, this._SymmetricAlgorithm.LegalKeySizes[i].MaxSize, this._SymmetricAlgorithm.LegalKeySizes[i].SkipSize);
+                    sizes[i] = new KeySizes(this._SymmetricAlgorithm.LegalKeySizes[i]);
                 }
                 return sizes;
             }
