@@ -16,8 +16,6 @@ namespace Crestron.SimplSharp.Cryptography
 
 		private byte[] _outerPad = new byte[BlockSize];
 
-		private bool _hashing;
-
 		public HMAC(HashAlgorithm hash, byte[] key)
 		{
 			if (key == null)
@@ -34,43 +32,34 @@ namespace Crestron.SimplSharp.Cryptography
 				this._innerPad[i] = (byte)(b ^ 0x36);
 				this._outerPad[i] = (byte)(b ^ 0x5c);
 			}
+			this.Initialize();
 		}
 
-		/// <summary>
-		/// The inner pad goes in before the first data, so the inner hash is H(K ^ ipad || data).
-		/// </summary>
 		protected override void HashCore(byte[] array, int ibStart, int cbSize)
 		{
-			if (!this._hashing)
-			{
-				this._HashAlgorithm.TransformBlock(this._innerPad, 0, BlockSize, null, 0);
-				this._hashing = true;
-			}
 			this._HashAlgorithm.TransformBlock(array, ibStart, cbSize, null, 0);
 		}
 
 		/// <summary>
-		/// Returns H(K ^ opad || inner hash) and leaves the hash ready for new data.
+		/// Returns H(K ^ opad || inner hash). The platform's ComputeHash calls Initialize next.
 		/// </summary>
 		protected override byte[] HashFinal()
 		{
-			if (!this._hashing)
-			{
-				this._HashAlgorithm.TransformBlock(this._innerPad, 0, BlockSize, null, 0);
-			}
 			this._HashAlgorithm.TransformFinalBlock(new byte[0], 0, 0);
 			byte[] innerHash = this._HashAlgorithm.Hash;
 			this._HashAlgorithm.Initialize();
 			this._HashAlgorithm.TransformBlock(this._outerPad, 0, BlockSize, null, 0);
 			this._HashAlgorithm.TransformFinalBlock(innerHash, 0, innerHash.Length);
-			this._hashing = false;
 			return this._HashAlgorithm.Hash;
 		}
 
+		/// <summary>
+		/// Starts the inner hash with the inner pad, so it is H(K ^ ipad || data).
+		/// </summary>
 		public override void Initialize()
 		{
 			this._HashAlgorithm.Initialize();
-			this._hashing = false;
+			this._HashAlgorithm.TransformBlock(this._innerPad, 0, BlockSize, null, 0);
 		}
 	}
 }
