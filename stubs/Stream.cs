@@ -2,7 +2,8 @@
 namespace Crestron.SimplSharp.CrestronIO
 {
     /// <summary>
-    /// Base of the host's streams. A subclass hands its framework stream through InternalStream.
+    /// Base of the host's streams. A subclass hands its framework stream through InternalStream,
+    /// and every member here forwards to that stream unless the subclass overrides it.
     /// </summary>
     public abstract class Stream
     {
@@ -11,32 +12,47 @@ namespace Crestron.SimplSharp.CrestronIO
             get;
             set;
         }
-        public abstract bool CanRead
+        public virtual bool CanRead
         {
-            get;
+            get { return InternalStream.CanRead; }
         }
-        public abstract bool CanSeek
+        public virtual bool CanSeek
         {
-            get;
+            get { return InternalStream.CanSeek; }
         }
-        public abstract bool CanWrite
+        public virtual bool CanWrite
         {
-            get;
+            get { return InternalStream.CanWrite; }
         }
-        public abstract long Length
+        public virtual long Length
         {
-            get;
+            get { return InternalStream.Length; }
         }
-        public abstract long Position
+        public virtual long Position
         {
-            get;
-            set;
+            get { return InternalStream.Position; }
+            set { InternalStream.Position = value; }
         }
-        public abstract void Flush();
-        public abstract int Read(byte[] buffer, int offset, int count);
-        public abstract long Seek(long offset, SeekOrigin origin);
-        public abstract void SetLength(long value);
-        public abstract void Write(byte[] buffer, int offset, int count);
+        public virtual void Flush()
+        {
+            InternalStream.Flush();
+        }
+        public virtual int Read(byte[] buffer, int offset, int count)
+        {
+            return InternalStream.Read(buffer, offset, count);
+        }
+        public virtual long Seek(long offset, SeekOrigin origin)
+        {
+            return InternalStream.Seek(offset, (System.IO.SeekOrigin)origin);
+        }
+        public virtual void SetLength(long value)
+        {
+            InternalStream.SetLength(value);
+        }
+        public virtual void Write(byte[] buffer, int offset, int count)
+        {
+            InternalStream.Write(buffer, offset, count);
+        }
         internal System.IO.Stream GetSystemStream()
         {
             return this.InternalStream;
