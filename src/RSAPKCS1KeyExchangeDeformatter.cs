@@ -16,14 +16,11 @@ namespace Crestron.SimplSharp.Cryptography
             _AsymmetricKeyExchangeDeformatter = _RSAPKCS1KeyExchangeDeformatter;
         }
 
-        /// <summary>
-        /// This constructor never assigns _AsymmetricKeyExchangeDeformatter, so base members that
-        /// use it see null.
-        /// </summary>
         public RSAPKCS1KeyExchangeDeformatter(AsymmetricAlgorithm key)
             : base()
         {
             _RSAPKCS1KeyExchangeDeformatter = new System.Security.Cryptography.RSAPKCS1KeyExchangeDeformatter(key._AsymmetricAlgorithm);
+            _AsymmetricKeyExchangeDeformatter = _RSAPKCS1KeyExchangeDeformatter;
         }
 
         public override string Parameters
