@@ -17,10 +17,15 @@ namespace Crestron.SimplSharp.Cryptography
 		}
 
 		/// <summary>
-		/// Empty, so disposal never releases the platform instance.
+		/// Releases the platform instance, then the base.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				this._MD5CryptoServiceProvider.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		protected override void HashCore(byte[] rgb, int ibStart, int cbSize)

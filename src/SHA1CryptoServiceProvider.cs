@@ -20,10 +20,14 @@ namespace Crestron.SimplSharp.Cryptography
         }
 
         /// <summary>
-        /// Empty Dispose; the framework hash object is not released here.
+        /// Releases the framework hash object, then the base.
         /// </summary>
         [EditorBrowsable( EditorBrowsableState.Never)]
-        protected override void Dispose(bool disposing) { }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) { _SHA1CryptoServiceProvider.Dispose(); }
+            base.Dispose(disposing);
+        }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override void HashCore(byte[] rgb, int ibStart, int cbSize) { }
