@@ -27,8 +27,15 @@ namespace Crestron.SimplSharp.Cryptography
         {
             return this._HashAlgorithm.ComputeHash(buffer);
         }
+        /// <summary>
+        /// Releases the wrapped object when disposing.
+        /// </summary>
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this._HashAlgorithm.Dispose();
+            }
         }
         protected abstract void HashCore(byte[] array, int ibStart, int cbSize);
         protected abstract byte[] HashFinal();

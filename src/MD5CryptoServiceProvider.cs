@@ -17,14 +17,10 @@ namespace Crestron.SimplSharp.Cryptography
 		}
 
 		/// <summary>
-		/// Releases the platform instance, then the base.
+		/// The base releases the platform instance.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing)
-			{
-				this._MD5CryptoServiceProvider.Dispose();
-			}
 			base.Dispose(disposing);
 		}
 

@@ -20,14 +20,10 @@ namespace Crestron.SimplSharp.Cryptography
         }
 
         /// <summary>
-        /// Releases the framework hash object, then the base.
+        /// The base releases the framework hash object.
         /// </summary>
         [EditorBrowsable( EditorBrowsableState.Never)]
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing) { _SHA1CryptoServiceProvider.Dispose(); }
-            base.Dispose(disposing);
-        }
+        protected override void Dispose(bool disposing) { base.Dispose(disposing); }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override void HashCore(byte[] rgb, int ibStart, int cbSize) { }
